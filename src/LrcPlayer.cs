@@ -57,7 +57,7 @@ namespace Seldevel.LrcPlayer
 				//时间减小，向前查找歌词
 				while (lineIndex - 1 >= 0)
 				{
-					if (second < lrcAsset.Seconds[lineIndex - 1])
+					if (second < lrcAsset.Seconds[lineIndex])
 					{
 						lineIndex--;
 					}

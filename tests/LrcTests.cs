@@ -48,5 +48,22 @@ namespace Seldevel.LrcPlayer
 			sample.Stop();
 			Assert.Equal("", text.text);
 		}
+
+		[Fact]
+		public void PlayerShowsTheLineOfAnySecond()
+		{
+			var gameObject = new GameObject();
+			var text = gameObject.AddComponent<Text>();
+			var player = gameObject.AddComponent<LrcPlayer>();
+			gameObject.SendMessage("Start");
+			player.SetData(new LrcData("[00:01.00]A\n[00:03.00]B\n[00:05.00]C"));
+			var shown = new List<string>();
+			foreach (float second in new[] { 0.5f, 6f, 3.5f, 1f })
+			{
+				player.SetTime(second);
+				shown.Add(text.text);
+			}
+			Assert.Equal(new[] { "", "C", "B", "A" }, shown);
+		}
 	}
 }
