@@ -22,16 +22,17 @@ namespace Seldevel.LrcPlayer
 				string fullString = lrcRowStrings[i];
 
 				//"[00:28.83]全靠自己用力有没有解脱\r"以'[', ':', '.', ']'分割得到5个字符串，最后一个是歌词，其余是时间等信息
-				string[] strs = fullString.Split(new char[] { '[', ':', '.', ']' });
-				// Lines with fewer than five parts, such as blank lines, are skipped, so Seconds
-				// and Texts stay the same length and in file order.
-				if (strs.Length >= 5)
+				// At most five parts, so a period or colon in the lyric stays in its text.
+				string[] strs = fullString.Split(new char[] { '[', ':', '.', ']' }, 5);
+				// Lines with fewer than five parts or no minutes, such as blank lines and tags, are
+				// skipped, so Seconds and Texts stay the same length and in file order.
+				if (strs.Length >= 5 && int.TryParse(strs[1], out int minutes))
 				{
 					//取时间：如果歌词有3位的毫秒，只取两位
 					string fraction = strs[3].Length > 2 ? strs[3].Substring(0, 2) : strs[3];
 					// Minutes, seconds and hundredths are added up in hundredths before scaling,
 					// so "[01:02.50]" gives (1*6000 + 2*100 + 50) * 0.01 = 62.5 seconds.
-					float second = (System.Convert.ToInt32(strs[1]) * 6000 + System.Convert.ToInt32(strs[2]) * 100 + System.Convert.ToInt32(fraction)) * 0.01f;
+					float second = (minutes * 6000 + System.Convert.ToInt32(strs[2]) * 100 + System.Convert.ToInt32(fraction)) * 0.01f;
 					_seconds.Add(second);
 					string text = strs[4].Trim('\r');
 					_texts.Add(text);

@@ -31,8 +31,8 @@ namespace Seldevel.LrcPlayer
 		/// <param name="second"></param>
 		public void SetTime(float second)
 		{
-			// Without data or a target text there is nothing to show.
-			if (lrcAsset == null || lrcText == null)
+			// Without data, timed lines or a target text there is nothing to show.
+			if (lrcAsset == null || lrcAsset.Seconds.Length == 0 || lrcText == null)
 			{
 				return;
 			}

@@ -10,11 +10,11 @@ namespace Seldevel.LrcPlayer
 		[Fact]
 		public void LrcDataParsesTimedLinesAndSkipsOthers()
 		{
-			var data = new LrcData("[ti:Name]\n[01:02.50]one\r\n\n[00:03.456]two");
+			var data = new LrcData("[ti:Name]\n[ar:Mr. Smith]\n[01:02.50]one. Two: three\r\n\n[00:03.456]two");
 			Assert.Equal(2, data.Seconds.Length);
 			Assert.Equal(62.5f, data.Seconds[0], 3);
 			Assert.Equal(3.45f, data.Seconds[1], 3);
-			Assert.Equal(new[] { "one", "two" }, data.Texts);
+			Assert.Equal(new[] { "one. Two: three", "two" }, data.Texts);
 		}
 
 		[Fact]
